@@ -44,7 +44,7 @@ namespace FVZipPlugin
 
         public bool ShowFile(string path)
         {
-            List<string> dictoryNames = new List<string>();
+            List<string> directoryNames = new List<string>();
             List<string> fileNames = new List<string>();
 
             // The archive is fully read and closed before the text box is touched, so the file
@@ -56,7 +56,7 @@ namespace FVZipPlugin
                 {
                     // Entries that are neither directory nor file are skipped.
                     if (zipEntry.IsDirectory)
-                        dictoryNames.Add(zipEntry.Name);
+                        directoryNames.Add(zipEntry.Name);
                     else if (zipEntry.IsFile)
                         fileNames.Add(zipEntry.Name);
                 }
@@ -67,8 +67,8 @@ namespace FVZipPlugin
             // line.
             builder.AppendLine("Ordner:\n");
 
-            foreach (string dictory in dictoryNames)
-                builder.AppendLine(dictory);
+            foreach (string directory in directoryNames)
+                builder.AppendLine(directory);
 
             builder.AppendLine("Dateien:\n");
 
