@@ -20,10 +20,10 @@ namespace FVZipPlugin
 
         public List<string> GetFileextensions()
         {
-            var returnStr = new List<string>();
-            returnStr.Add(".zip");
+            var extensions = new List<string>();
+            extensions.Add(".zip");
 
-            return returnStr;
+            return extensions;
 
         }
 
